@@ -322,7 +322,7 @@ namespace Inventory.ItemMasterEdit
                 var drr = _bsYpxxbXp.Current as DataRowView;
                 if (drr != null)
                 {
-                    var frm = new FrmRkTk(drr.Row);
+                    var frm = new StockInForm(drr.Row);
                     frm.ShowDialog();
                     frm.Dispose();
                     _bsYpxxbXp.EndEdit();

@@ -7,6 +7,7 @@ namespace Inventory.ItemMasterEdit
     using System.Windows.Forms;
     using ZnCommon.MyControl;
     using ZnDatabaseConnection;
+    using ZnPub = ZnDatabaseConnection.ZnPub;
     using ZnTcProc.MyClass;
 
     /// <summary>
@@ -359,7 +360,7 @@ namespace Inventory.ItemMasterEdit
             this.buttonFrame1.FlatAppearance.BorderColor = Color.FromArgb(0x65, 0x93, 0xcf);
             this.buttonFrame1.FlatStyle = FlatStyle.Flat;
             this.buttonFrame1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.buttonFrame1.Image = BrinoTro.Properties.Resources.exit;
+            this.buttonFrame1.Image = ZnHygl.Properties.Resources.exit;
             this.buttonFrame1.Location = new Point(0x10f, 0xbc);
             this.buttonFrame1.Name = "buttonFrame1";
             this.buttonFrame1.Size = new Size(0x55, 0x1c);
@@ -373,7 +374,7 @@ namespace Inventory.ItemMasterEdit
             this.ButOk.FlatAppearance.BorderColor = Color.FromArgb(0x65, 0x93, 0xcf);
             this.ButOk.FlatStyle = FlatStyle.Flat;
             this.ButOk.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.ButOk.Image = BrinoTro.Properties.Resources.save;
+            this.ButOk.Image = ZnHygl.Properties.Resources.save;
             this.ButOk.Location = new Point(0x97, 0xbc);
             this.ButOk.Name = "ButOk";
             this.ButOk.Size = new Size(0x55, 0x1c);
@@ -383,7 +384,7 @@ namespace Inventory.ItemMasterEdit
             this.ButOk.UseVisualStyleBackColor = false;
             this.ButOk.Click += new EventHandler(this.ButOkClick);
             base.AutoScaleMode = AutoScaleMode.None;
-            this.BackgroundImage = BrinoTro.Properties.Resources.tool;
+            this.BackgroundImage = ZnHygl.Properties.Resources.tool;
             this.BackgroundImageLayout = ImageLayout.Stretch;
             base.ClientSize = new Size(0x19d, 0xe8);
             base.Controls.Add(this.myPanel1);
