@@ -236,9 +236,9 @@ namespace Inventory.ItemMasterEdit
                 if (dr != null)
                 {
                     // The row is removed from the database first and then from the local table, so
-                    // the grid always follows what was deleted; single quotes in YpFid are doubled
+                    // the grid always follows what was deleted; single quotes in Fid are doubled
                     // to keep the where clause valid.
-                    _runsqlcommon.RunDataDel("YpxxbXp", string.Format("where Fid = '{0}' ", Convert.ToString(dr["YpFid"]).Replace("'", "''")));
+                    _runsqlcommon.RunDataDel("YpxxbXp", string.Format("where Fid = '{0}' ", Convert.ToString(dr["Fid"]).Replace("'", "''")));
                     _dtYpxxbXp.Rows.Remove(dr.Row);
                     _bsYpxxbXp.EndEdit();
                     SkqMess.Message("已成功删除", 1, null);
@@ -253,9 +253,8 @@ namespace Inventory.ItemMasterEdit
                 var dr = _bsYpxxbFw.Current as DataRowView;
                 if (dr != null)
                 {
-                    // The piece tab deletes from the same table and by the same key as the box
-                    // tab, using the selected row's YpFid.
-                    _runsqlcommon.RunDataDel("YpxxbXp", string.Format("where Fid = '{0}' ", Convert.ToString(dr["YpFid"]).Replace("'", "''")));
+                    // The piece tab deletes from its own table, by the selected row's own Fid.
+                    _runsqlcommon.RunDataDel("YpxxbFw", string.Format("where Fid = '{0}' ", Convert.ToString(dr["Fid"]).Replace("'", "''")));
                     _dtYpxxbFw.Rows.Remove(dr.Row);
                     _bsYpxxbFw.EndEdit();
                     SkqMess.Message("已成功删除", 1, null);

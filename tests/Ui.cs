@@ -31,7 +31,7 @@ namespace ZnHygl.Tests
                     insert into YpxxbXp (Fid, YpMc, YpLbBm, Jybz, BM, JLDW, JJ, LSJ, sl) values
                       (1, '阿司匹林', 'ZC01', 1, '00001', '盒', '2.5', 5, 10), (2, '碘伏', 'ZC01', 0, '00002', '瓶', '3', 6, 4),
                       (3, '纱布', 'ZC', 1, '00007', '包', '1', 2, 0);
-                    insert into YpxxbFw (Fid, YpFid, FwDj, YpMc, YpLbBm, Jybz, BM, LSJ) values (1, 1, 0.5, '阿司匹林片', 'ZC01', 1, 'F0001', 0.5);
+                    insert into YpxxbFw (Fid, YpFid, FwDj, YpMc, YpLbBm, Jybz, BM, LSJ) values (1, 1, 0.5, '阿司匹林片', 'ZC01', NULL, 'F0001', 0.5);
                     insert into ZdXp values (999003, '盒'), (999003, '瓶');
                     insert into HzPyWb values ('阿', 'a', 'bs'), ('司', 'si', 'ng');", conn).ExecuteNonQuery();
             }

@@ -90,15 +90,17 @@ namespace ZnCommon.ZnClass
             var rows = ((DataGridView)grid).Rows.Cast<DataGridViewRow>().Where(r => r.Visible).ToList();
             var title = grid.FindForm()?.Text ?? "";
             var next = 0;
-            using (var doc = new PrintDocument { DocumentName = title })
+            using (var doc = new PrintDocument { DocumentName = title, DefaultPageSettings = { Landscape = true } })
             using (var titleFont = new Font(grid.Font.FontFamily, size))
             {
-                void DrawLine(Graphics g, IEnumerable<string> texts, float y, float width, float height)
+                void DrawLine(Graphics g, IEnumerable<string> texts, float x, float y, float width)
                 {
-                    var x = (float)doc.DefaultPageSettings.Margins.Left;
-                    foreach (var text in texts)
+                    foreach (var whole in texts)
                     {
-                        g.DrawString(text, grid.Font, Brushes.Black, new RectangleF(x, y, width, height));
+                        // Cut to the column's width: a layout rectangle or clip prints nothing under Mono.
+                        var text = whole;
+                        while (text.Length > 0 && g.MeasureString(text, grid.Font).Width > width) text = text.Remove(text.Length - 1);
+                        g.DrawString(text, grid.Font, Brushes.Black, x, y);
                         x += width;
                     }
                 }
@@ -106,15 +108,20 @@ namespace ZnCommon.ZnClass
                 doc.PrintPage += (sender, e) =>
                 {
                     var area = e.MarginBounds;
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        // Mono gives the margins in hundredths of an inch but draws on the page in points.
+                        area = Rectangle.Round(new RectangleF(area.X * 0.72f, area.Y * 0.72f, area.Width * 0.72f, area.Height * 0.72f));
+                    }
                     var width = (float)area.Width / Math.Max(1, cols.Count);
                     var height = grid.Font.GetHeight(e.Graphics) + 4;
                     float y = area.Top;
                     e.Graphics.DrawString(title, titleFont, Brushes.Black, area.Left, y);
                     y += titleFont.GetHeight(e.Graphics) * 1.5f;
-                    DrawLine(e.Graphics, cols.Select(c => c.HeaderText), y, width, height);
+                    DrawLine(e.Graphics, cols.Select(c => c.HeaderText), area.Left, y, width);
                     for (y += height; next < rows.Count && y + height <= area.Bottom; y += height, next++)
                     {
-                        DrawLine(e.Graphics, cols.Select(c => Convert.ToString(rows[next].Cells[c.Index].FormattedValue)), y, width, height);
+                        DrawLine(e.Graphics, cols.Select(c => Convert.ToString(rows[next].Cells[c.Index].FormattedValue)), area.Left, y, width);
                     }
                     e.HasMorePages = next < rows.Count;
                 };
