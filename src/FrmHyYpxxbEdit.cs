@@ -69,7 +69,7 @@ namespace Inventory.ItemMasterEdit
             _strAe = strAe;
             // The category code is upper-cased once here, and every later "ZC" comparison depends
             // on it.
-            _strLb = drZb["LB"].ToString().ToUpper();
+            _strLb = drZb["YpLbBm"].ToString().ToUpper();
             InitializeComponent();
         }
 
@@ -97,9 +97,9 @@ namespace Inventory.ItemMasterEdit
             JxcMyCommon.GetDict(TxtJldw, 999003);
             if (_strAe == "ADD")
             {
-                // In add mode the code starts from the current maximum BM plus one, and TextEmpty
-                // then increments it again before the form is shown.
-                TxtBm.Text = ZnGeneral.GetMaxAdd1("HA_JCSJ_YPXXB", "BM");
+                // In add mode the code starts from the current maximum BM, and TextEmpty then
+                // increments it by one before the form is shown.
+                TxtBm.Text = ZnGeneral.GetMaxAdd1(_dtZb.TableName, "BM");
                 if (_strLb == "ZC")
                 {
                     TxtLb.Text = "ZC";
@@ -151,8 +151,8 @@ namespace Inventory.ItemMasterEdit
         private void TextValue(DataRow drv)
         {
             TxtBm.Text = drv["BM"].ToString();
-            TxtTm.Text = drv["TM"].ToString();
-            TxtMc.Text = drv["MC"].ToString();
+            TxtTm.Text = drv["Barcode"].ToString();
+            TxtMc.Text = drv["YpMc"].ToString();
             TxtJldw.Text = drv["JLDW"].ToString();
             TxtJj.Text = drv["JJ"].ToString();
             TxtLsj.Text = drv["LSJ"].ToString();
@@ -166,7 +166,7 @@ namespace Inventory.ItemMasterEdit
                 TxtLb.Text = _drZb["PAR_SA"]?.ToString() + @"." + _drZb["PAR_CODE"]?.ToString();
             }
 
-            TxtPy.Text = drv["PYDM"].ToString();
+            TxtPy.Text = drv["YpMcSimpleSpell"].ToString();
             TxtWb.Text = drv["WBDM"].ToString();
             TxtZb.Text = drv["ZDY1"].ToString();
             TxtQy.Checked = DataConversion.GetValueBool(drv["ZYBZ"]);
@@ -178,14 +178,14 @@ namespace Inventory.ItemMasterEdit
         private void TextToDr(DataRow dr)
         {
             dr["BM"] = TxtBm.Text.Trim();
-            dr["TM"] = TxtTm.Text.Trim();
-            dr["MC"] = TxtMc.Text.Trim();
+            dr["Barcode"] = TxtTm.Text.Trim();
+            dr["YpMc"] = TxtMc.Text.Trim();
             dr["JLDW"] = TxtJldw.Text.Trim();
             dr["JJ"] = TxtJj.Text.Trim();
             dr["LSJ"] = TxtLsj.Text.Trim();
-            dr["LB"] = TxtLb.Text.Split('.')[0];
+            dr["YpLbBm"] = TxtLb.Text.Split('.')[0];
 
-            dr["PYDM"] = TxtPy.Text.Trim();
+            dr["YpMcSimpleSpell"] = TxtPy.Text.Trim();
             dr["WBDM"] = TxtWb.Text.Trim();
             dr["ZDY1"] = TxtZb.Text.Trim();
             // ZYBZ is stored as a bool and read back by DataConversion.GetValueBool in TextValue.
@@ -229,7 +229,7 @@ namespace Inventory.ItemMasterEdit
                 _dtZb.Rows.Add(_drZb);
                 // The row is added to the shared table before the insert runs, so a failing
                 // RunDataAdd leaves an unsaved row in _dtZb.
-                _drZb["NEWINDEX"] = _runsqlcommon.RunDataAdd(UpDataorw(ref _drZb));
+                _drZb["Fid"] = _runsqlcommon.RunDataAdd(UpDataorw(ref _drZb));
                 SkqMess.Message("成功  保存 1 行记录", 1);
                 // Passing 1 (save and continue) keeps unit, cost and retail price for the next
                 // item; 0 clears them too.
@@ -245,22 +245,25 @@ namespace Inventory.ItemMasterEdit
         }
         private DataRow UpDataorw(ref DataRow drUp)
         {
+            // Outside the ZC branch the category is the picked code (PAR_CODE); it is written on the
+            // live row before the copy is taken, so the saved and the shown row agree.
+            if (_strLb != @"ZC")
+            {
+                drUp["YpLbBm"] = _drZb["PAR_CODE"];
+            }
             DataTable dtXg = _dtZb.Clone();
             // The copy is built from the form's row, not from drUp, so the same row must be passed
             // in; edits made to drUp after this call do not reach the returned copy.
             dtXg.ImportRow(_drZb);
             // Outside the ZC branch the copy drops PAR_SA, PAR_CODE and ZT, so only the remaining
-            // columns reach the HA_JCSJ_YPXXB save.
+            // columns reach the save into the row's own table.
             if (_strLb != @"ZC")
             {
                 dtXg.Columns.Remove("PAR_SA");
                 dtXg.Columns.Remove("PAR_CODE");
                 dtXg.Columns.Remove("ZT");
-                // This writes LB on the live row after the copy is taken, so the returned row
-                // still carries LB from TextToDr (the part before the dot).
-                drUp["LB"] = _drZb["PAR_CODE"];
             }
-            dtXg.TableName = @"HA_JCSJ_YPXXB";
+            dtXg.TableName = _dtZb.TableName;
             return dtXg.Rows[0];
         }
         private bool CheckCf()
@@ -299,22 +302,21 @@ namespace Inventory.ItemMasterEdit
             if (myComboBox1.Text == "药品" && myTextNumBox2.Value >= TxtLsj.Value)
             {
                 myTextNumBox2.Focus();
-                // The prompt's result is returned directly, so when the user confirms, the
-                // code-uniqueness check below is skipped for this save.
-                return !SkqMess.MessageOKCancel("药品  最低售价 大于等于零售价，仍要保存!");
+                // Cancel stops the save; OK goes on to the code-uniqueness check below.
+                if (!SkqMess.MessageOKCancel("药品  最低售价 大于等于零售价，仍要保存!")) return true;
             }
 
             // Single quotes are doubled because BM is placed inside a quoted SQL literal.
             string strBm = TxtBm.Text.Trim().Replace("'", "''");
             string strw = $@"BM='{strBm}'";
-            // When editing, the item's own row (same NEWINDEX) is excluded so saving an unchanged
+            // When editing, the item's own row (same Fid) is excluded so saving an unchanged
             // code does not report a duplicate.
             if (_strAe == "UPD")
             {
-                string strIndex = Convert.ToString(_drZb["NEWINDEX"]).Replace("'", "''");
-                strw += $@" AND NEWINDEX<>'{strIndex}'";
+                string strIndex = Convert.ToString(_drZb["Fid"]).Replace("'", "''");
+                strw += $@" AND Fid<>'{strIndex}'";
             }
-            DataTable dttm = MySql.GetDataTable("NEWINDEX", "HA_JCSJ_YPXXB", strw);
+            DataTable dttm = MySql.GetDataTable("Fid", _dtZb.TableName, strw);
 
             if (dttm.Rows.Count > 0)
             {

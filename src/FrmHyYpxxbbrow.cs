@@ -76,7 +76,7 @@ namespace Inventory.ItemMasterEdit
 
             _dtYpxxbFw = MySql.GetDataTable("select YpxxbFw.*,YpxxbXp.Code,YpxxbXp.Barcode,YpxxbXp.YpMc from YpxxbFw ", "YpxxbXp",
                 "left join YpxxbXp on YpxxbFw.YpFid = YpxxbXp.Fid order by YpFid,FwDj ");
-            _dtYpxxbFw.TableName = "YpxxbXp";
+            _dtYpxxbFw.TableName = "YpxxbFw";
             // This loop walks the box-managed table again, not the piece-managed one, so Code on
             // the piece tab keeps the value read from the join.
             foreach (
@@ -188,7 +188,7 @@ namespace Inventory.ItemMasterEdit
                 // Rows made on the piece tab are tagged with the piece-managed label in Code.
                 dr["Code"] = "按个管理";
             }
-            var frm = new FrmHyYpxxbEdit(dr, "新建");
+            var frm = new FrmHyYpxxbEdit(dr, "ADD");
             frm.ShowDialog();
             frm.Dispose();
         }
@@ -211,7 +211,7 @@ namespace Inventory.ItemMasterEdit
             }
             if (dr != null)
             {
-                var frm = new FrmHyYpxxbEdit(dr.Row, "编辑");
+                var frm = new FrmHyYpxxbEdit(dr.Row, "UPD");
                 frm.ShowDialog();
                 frm.Dispose();
             }

@@ -14,26 +14,13 @@ namespace ZnHygl.Tests
     {
         private static MyC1FlexGrid Grid(Form form, int n) => Ui.Get<MyC1FlexGrid>(form, "myC1FlexGrid" + n);
 
-        private static void ClickNode(Form form, string code)
-        {
-            var tree = Ui.Get<MyTreeViewEx>(form, "myTreeViewEx1").MyTree;
-            var at = tree.Nodes.Find(code, true)[0].Bounds;
-            Ui.Call(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + at.Height / 2, 0));
-        }
-
-        private static void Select(Form form, string source, string bm)
-        {
-            var bs = Ui.Get<BindingSource>(form, source);
-            bs.Position = bs.Find("BM", bm);
-        }
-
         [Fact]
         public void ClickingACategoryShowsItsItemsAndItsSubCategories() => Ui.Run(() =>
         {
             var form = Ui.Browser();
-            ClickNode(form, "ZC01");
+            Ui.ClickNode(form, "ZC01");
             Assert.Equal(new[] { "00001", "00002" }, Ui.Column(Grid(form, 1), "BM").OrderBy(bm => bm));
-            ClickNode(form, "ZC");
+            Ui.ClickNode(form, "ZC");
             Assert.Equal(3, Ui.Column(Grid(form, 1), "BM").Length);
         });
 
@@ -44,7 +31,7 @@ namespace ZnHygl.Tests
             var query = Ui.Get<MyQuery>(form, "myQuery1");
             var text = Ui.All<TextBox>(query).Single();
             Ui.All<ComboBox>(query).Single().SelectedItem = "物料名称";
-            ClickNode(form, "ZC01");
+            Ui.ClickNode(form, "ZC01");
             text.Text = "碘";
             Assert.Equal(new[] { "碘伏" }, Ui.Column(Grid(form, 1), "YpMc"));
             Assert.Equal("筛选行数：1 总记录数：3", Ui.Get<ToolStripStatusLabel>(form, "TxtGridTs").Text);
@@ -81,7 +68,7 @@ namespace ZnHygl.Tests
             var form = Ui.Browser();
             using (var dialogs = new Dialogs())
             {
-                Select(form, "_bsYpxxbXp", "00002");
+                Ui.Select(form, "_bsYpxxbXp", "00002");
                 dialogs.Replies.Enqueue(false);
                 Ui.Click(form, "ButDel");
                 Assert.Equal(3, Db.Query("select * from YpxxbXp").Rows.Count);
@@ -111,7 +98,7 @@ namespace ZnHygl.Tests
                 var list = Ui.All<CheckedListBox>(dialog).Single();
                 list.SetItemChecked(list.Items.IndexOf("Barcode"), false);
                 list.SetItemChecked(list.Items.IndexOf("Jybz"), false);
-                Ui.All<Button>(dialog).Single(b => b.Name == "ButOk").PerformClick();
+                Ui.Ok(dialog);
             }))
             {
                 Ui.Click(form, "ButGrid");

@@ -28,9 +28,9 @@ namespace ZnHygl.Tests
                 new MySqlCommand("drop database if exists znhygl_test; create database znhygl_test; use znhygl_test;"
                     + File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")) + @"
                     insert into HyLbXp values ('ZC', '物料'), ('ZC01', '药品');
-                    insert into YpxxbXp (Fid, YpMc, YpLbBm, Jybz, BM, JLDW, JJ, LSJ, sl) values
-                      (1, '阿司匹林', 'ZC01', 1, '00001', '盒', '2.5', 5, 10), (2, '碘伏', 'ZC01', 0, '00002', '瓶', '3', 6, 4),
-                      (3, '纱布', 'ZC', 1, '00007', '包', '1', 2, 0);
+                    insert into YpxxbXp (Fid, YpMc, YpLbBm, Jybz, BM, JLDW, JJ, LSJ, sl, USES, PAR_SA, PAR_CODE) values
+                      (1, '阿司匹林', 'ZC01', 1, '00001', '盒', '2.5', 5, 10, '药品', 'ZC', 'ZC01'),
+                      (2, '碘伏', 'ZC01', 0, '00002', '瓶', '3', 6, 4, '耗材', 'ZC', 'ZC01'), (3, '纱布', 'ZC', 1, '00007', '包', '1', 2, 0, '', '', '');
                     insert into YpxxbFw (Fid, YpFid, FwDj, YpMc, YpLbBm, Jybz, BM, LSJ) values (1, 1, 0.5, '阿司匹林片', 'ZC01', NULL, 'F0001', 0.5);
                     insert into ZdXp values (999003, '盒'), (999003, '瓶');
                     insert into HzPyWb values ('阿', 'a', 'bs'), ('司', 'si', 'ng');", conn).ExecuteNonQuery();
@@ -54,8 +54,9 @@ namespace ZnHygl.Tests
                 finally { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose(); }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromMinutes(1))) throw new TimeoutException("the form still waits, likely on a dialog");
             if (error != null) throw new Exception(error.Message, error);
         }
 
@@ -78,6 +79,21 @@ namespace ZnHygl.Tests
             else ((Button)item).PerformClick();
         }
 
+        public static void ClickNode(Form form, string code)
+        {
+            var tree = Get<ZnCommon.MyControl.MyTreeViewEx>(form, "myTreeViewEx1").MyTree;
+            var at = tree.Nodes.Find(code, true)[0].Bounds;
+            Call(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + at.Height / 2, 0));
+        }
+
+        public static void Select(Form form, string source, string bm)
+        {
+            var bs = Get<BindingSource>(form, source);
+            bs.Position = bs.Find("BM", bm);
+        }
+
+        public static void Ok(Form dialog) => All<Button>(dialog).Single(b => b.Name == "ButOk").PerformClick();
+
         public static void Call(object owner, string method, params object[] args) =>
             owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
 
@@ -98,6 +114,7 @@ namespace ZnHygl.Tests
         public readonly Queue<bool> Replies = new Queue<bool>();
         private readonly Dictionary<string, Action<Form>> _handlers = new Dictionary<string, Action<Form>>();
         private readonly HashSet<Form> _seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+        private Exception _error;
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Dialogs()
@@ -114,7 +131,11 @@ namespace ZnHygl.Tests
                     }
                     else if (_handlers.TryGetValue(form.Name, out var handler))
                     {
-                        form.BeginInvoke(handler, form);
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try { handler(form); }
+                            catch (Exception error) { _error = _error ?? error; form.Close(); }
+                        }));
                     }
                 }
             };
@@ -127,6 +148,11 @@ namespace ZnHygl.Tests
             return this;
         }
 
-        public void Dispose() => _timer.Dispose();
+        /// <summary>Stops answering; a handler's failure is thrown here.</summary>
+        public void Dispose()
+        {
+            _timer.Dispose();
+            if (_error != null) throw new Exception("in a dialog: " + _error.Message, _error);
+        }
     }
 }

@@ -113,10 +113,11 @@ namespace ZnCommon.MyControl
             using (var dialog = SkqMess.Dialog("MyTreeViewSel", "选择类别", tree, true))
             {
                 dialog.ClientSize = new Size(260, 360);
+                string code = null;
+                tree.MyTree.AfterSelect += (sender, e) => code = e.Node.Name;
                 tree.MyTree.NodeMouseDoubleClick += (sender, e) => dialog.DialogResult = DialogResult.OK;
-                if (dialog.ShowDialog() == DialogResult.OK && tree.MyTree.SelectedNode != null)
+                if (dialog.ShowDialog() == DialogResult.OK && code != null)
                 {
-                    var code = tree.MyTree.SelectedNode.Name;
                     Text = MyTreeViewEx.ParentCode(codes, code) + "." + code;
                 }
             }
