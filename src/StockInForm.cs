@@ -60,8 +60,8 @@ namespace Inventory.ItemMasterEdit
         private void FrmRkTkLoad(object sender, EventArgs e)
         {
             this.TxtBm.Text = this._drMain["bm"].ToString();
-            this.label3.Text = this._drMain["kh"].ToString();
-            this.label5.Text = this._drMain["dw"].ToString();
+            this.label3.Text = this._drMain["YpMc"].ToString();
+            this.label5.Text = this._drMain["JLDW"].ToString();
             this.label11.Text = this._drMain["ph"].ToString();
             this.TxtJj.Text = this._drMain["jj"].ToString();
             this.TxtLsj.Text = this._drMain["lsj"].ToString();
@@ -131,7 +131,7 @@ namespace Inventory.ItemMasterEdit
                     {
                         this._drMain["jj"] = this.TxtJj.Value;
                         this._drMain["lsj"] = this.TxtLsj.Value;
-                        this._runsqlcommon.ExecuteNonQuery(string.Format("update dp09 set jj = {0}, lsj= {1} where phid = -1 and Rid = {2}", this._drMain["jj"], this._drMain["lsj"], this._drMain["rid"]));
+                        this._runsqlcommon.ExecuteNonQuery(string.Format("update dp09 set jj = {0}, lsj= {1} where phid = -1 and Rid = {2}", this._drMain["jj"], this._drMain["lsj"], this._drMain["Fid"]));
                     }
                     // This runs only after the movement row has been added.
                     HyClass.JjKcUpdate(row);
@@ -148,10 +148,9 @@ namespace Inventory.ItemMasterEdit
 
         private void TxtJjTextChanged(object sender, EventArgs e)
         {
-            // Quantity changes also fire this handler. decimal.Round rounds to a whole number
-            // using banker's rounding, e.g. 2.5 × 1 = 2.5 gives "2.00" and 3.25 × 4 = 13 gives
-            // "13.00".
-            this.TxtJe.Text = decimal.Round(this.TxtJj.Value * this.TxtSl.Value).ToString("n");
+            // Quantity changes also fire this handler. The amount is rounded to two places, e.g.
+            // 2.5 × 1 gives "2.50".
+            this.TxtJe.Text = decimal.Round(this.TxtJj.Value * this.TxtSl.Value, 2).ToString("n");
         }
 
         protected override void Dispose(bool disposing)
