@@ -114,7 +114,7 @@ namespace ZnHygl.Tests
         [Fact]
         public void PrintSendsTheVisibleGridToTheDefaultPrinter() => Ui.Run(() =>
         {
-            var dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            var dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             Directory.CreateDirectory(dir);
             var before = Directory.GetFiles(dir);
             var form = Ui.Browser();
