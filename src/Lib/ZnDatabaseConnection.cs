@@ -66,8 +66,9 @@ namespace ZnDatabaseConnection
         /// <summary>Updates the row's columns that its table has, by its table's key.</summary>
         public int RunDataEdit(DataRow row)
         {
-            var key = Columns(row).First(c => (string)c["Key"] == "PRI")["Field"].ToString();
-            var cols = Columns(row).Select(c => (string)c["Field"]).Where(c => c != key).ToList();
+            var shape = Columns(row).ToList();
+            var key = shape.First(c => (string)c["Key"] == "PRI")["Field"].ToString();
+            var cols = shape.Select(c => (string)c["Field"]).Where(c => c != key).ToList();
             var sql = $"update `{row.Table.TableName}` set {string.Join(",", cols.Select((c, i) => $"`{c}`=@p{i}"))} where `{key}`=@p{cols.Count}";
             return ExecuteNonQuery(sql, cols.Select(c => row[c]).Concat(new[] { row[key] }).ToArray());
         }
