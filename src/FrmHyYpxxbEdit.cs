@@ -289,8 +289,7 @@ namespace Inventory.ItemMasterEdit
                 TxtMc.Focus();
                 return true;
             }
-            // Only exactly zero is rejected; a negative retail price passes this check.
-            if (TxtLsj.Value == 0)
+            if (TxtLsj.Value <= 0)
             {
                 SkqMess.Message("零售价格 必需 大于 0.00 !!!");
                 TxtLsj.Focus();

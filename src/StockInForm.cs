@@ -119,7 +119,7 @@ namespace Inventory.ItemMasterEdit
                     row["sl"] = this.TxtSl.Text.Trim();
                     row["je"] = this.TxtJe.Text.Trim();
                     row["bz"] = this.TxtBz.Text.Trim();
-                    row["rlx"] = ZnCommon.ZnClass.ZnPublicClass.StrCzy;
+                    row["rlx"] = str;
                     this._dtRkJj.Rows.Add(row);
                     this._runsqlcommon.RunDataAdd(row);
                     // The signed quantity is added to the balance, e.g. balance 10 with quantity

@@ -30,7 +30,7 @@ namespace ZnHygl.Tests
                 Assert.Equal(new[] { "您确认【退库】吗?\n数量 = -2盒\n", "您确认【入库】吗?\n数量 = 3盒\n", "入库成功" }, dialogs.Said);
             }
             var movement = Db.Query("select bm, jj, lsj, sl, je, rlx, phid from dp09").Rows.Cast<System.Data.DataRow>().Single();
-            Assert.Equal(new object[] { "00001", 2.5m, 6m, 3m, 7.5m, "admin", -1 }, movement.ItemArray);
+            Assert.Equal(new object[] { "00001", 2.5m, 6m, 3m, 7.5m, "入库", -1 }, movement.ItemArray);
             Assert.Equal(new object[] { 13m, 6m }, Db.Query("select sl, LSJ from YpxxbXp where BM = '00001'").Rows[0].ItemArray);
             Ui.Select(form, "_bsYpxxbXp", "00001");
             Assert.Equal(13m, ((System.Data.DataRowView)Ui.Get<BindingSource>(form, "_bsYpxxbXp").Current)["sl"]);
